@@ -25,11 +25,11 @@ public class BtnScript : MonoBehaviour {
 
 	public void locale(){
 		// 0 shows the English sprite, 1 the Russian one; a missing sprite keeps the current one.
-		if (Main.LOCALE_INT == 0) {
+		if (Prefs.I.RUS == 0) {
 			if (ENG != null) {
 				tex.sprite = ENG;
 			}
-		} else if (Main.LOCALE_INT == 1) {
+		} else if (Prefs.I.RUS == 1) {
 			if (RUS != null) {
 				tex.sprite = RUS;
 			}

@@ -166,7 +166,6 @@ public class Pool : MonoBehaviour {
         /// </summary>
         public static void clear()
         {
-            pools = null;
             // Destroying the container also destroys every object parked in it.
             Destroy(poolcontainer);
             if (stats)

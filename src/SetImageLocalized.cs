@@ -6,6 +6,10 @@ public class SetImageLocalized : MonoBehaviour {
 	public Sprite imgRus;
 	public Sprite imgEng;
 	
+	void Start(){
+		setImageLocalized();
+	}
+	
 	/// <summary>
 	/// A RUS value of 1 picks imgRus; any other value picks imgEng.
 	/// </summary>
