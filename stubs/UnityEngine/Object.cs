@@ -81,10 +81,6 @@ namespace UnityEngine {
 		public override int GetHashCode () {
 			return id;
 		}
-
-		public override string ToString () {
-			return name + " (" + GetType().Name + ")";
-		}
 	}
 
 	public class GameObject : Object {
@@ -117,7 +113,7 @@ namespace UnityEngine {
 
 		public bool activeSelf { get; internal set; }
 
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return activeSelf && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); }
 		}
 

@@ -10,7 +10,6 @@ namespace UnityEngine.SceneManagement {
 	}
 
 	public enum LoadSceneMode {
-		Single,
 		Additive,
 	}
 
