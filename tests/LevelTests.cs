@@ -30,7 +30,8 @@ public class LevelTests {
 		string first = board.First(name => name != "ghost");
 		int at = System.Array.IndexOf(board, first) + 1;
 		Play.tap(first);
-		Assert.Contains("sound: find (volume 1)", Host.log);
+		Play.tap(board.Last(name => name != "ghost"));
+		Assert.Single(Host.log, "sound: find (volume 1)");
 		Assert.Equal(Play.position(first), Play.position("findEffect"));
 		Host.run(1.1f);
 		Assert.Null(Play.find(first));
