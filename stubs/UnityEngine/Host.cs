@@ -13,7 +13,7 @@ namespace UnityEngine {
 	/// The host's part, not Unity's: scene builders, a reset of the world, running time, taps and drags.
 	/// </summary>
 	public static class Host {
-		public const float frameTime = 0.02f;
+		internal const float frameTime = 0.02f;
 
 		// every line logged since the last reset; output also gets each one (the player prints them)
 		public static readonly List<string> log = new List<string>();
