@@ -152,11 +152,15 @@ public class GameEngine : MonoBehaviour {
 	IEnumerator winSequence(){
 		SoundManager.play (endLevelSound, 1, 0);
 		SoundManager.play (applauseSound, 1, 0);
-		GameObject.Find("nullObject").GetComponent<SimClickButton>().started = false;
-		GameObject.Find("Button_home").SendMessage("fadeOut");
+		if (GameObject.Find ("nullObject") != null) {
+			GameObject.Find("nullObject").GetComponent<SimClickButton>().started = false;
+		}
+		if(GameObject.Find("Button_home") != null){
+			GameObject.Find("Button_home").SendMessage("fadeOut");
+		}
 		
-		Destroy(hintEffect.getReference());
-		Destroy(findEffect.getReference());
+		if(hintEffect != null) Destroy(hintEffect.getReference());
+		if(findEffect != null) Destroy(findEffect.getReference());
 		GameObject.Find("winAnim").SendMessage("play");
 		yield return new WaitForSeconds(5f);		
 		getNextScene();
@@ -212,7 +216,7 @@ public class GameEngine : MonoBehaviour {
 	/// </summary>
 	public void miss(){
 		
-		hintEffect.stopAnim ();
+		if (hintEffect != null) hintEffect.stopAnim ();
 		
 		if (missTimer <= 0) {
 			missTimer = 3;
@@ -223,6 +227,7 @@ public class GameEngine : MonoBehaviour {
 		} else {
 			
 			StopCoroutine ("missDelay");
+			StopCoroutine ("missOut");
 			StartCoroutine ("missOut");
 		}
 	}
@@ -263,10 +268,12 @@ public class GameEngine : MonoBehaviour {
 	public bool findObject(HiddenObject obj){
 		if (readyTofind) {
 			
-			hintEffect.stopAnim ();
+			if (hintEffect != null) hintEffect.stopAnim ();
 			
-			findEffect.getReference().transform.parent = obj.getReference().transform.parent;
-			findEffect.playAnim (obj.getPosition ());
+			if (findEffect != null) {
+				findEffect.getReference().transform.parent = obj.getReference().transform.parent;
+				findEffect.playAnim (obj.getPosition ());
+			}
 			
 			
 			if (obj.ghost) {

@@ -18,9 +18,10 @@ public class Pool : MonoBehaviour {
 	void Awake(){
 		if (I == null) {
 			I = this;
-			pools = new Dictionary<string, GameObject[]>();
+			// A pool made again after its scene reloads keeps the container still there and its objects.
+			if (!poolcontainer) pools = new Dictionary<string, GameObject[]>();
 			stats = statisctics;
-			poolcontainer = new GameObject();
+			if (!poolcontainer) poolcontainer = new GameObject();
 			poolcontainer.name = "POOL_CONTAINER";
 			// The container survives scene loads, so parked objects aren't unloaded with a scene.
 			DontDestroyOnLoad(poolcontainer);
@@ -166,6 +167,7 @@ public class Pool : MonoBehaviour {
         /// </summary>
         public static void clear()
         {
+            pools.Clear();
             // Destroying the container also destroys every object parked in it.
             Destroy(poolcontainer);
             if (stats)

@@ -5,11 +5,12 @@ public class SingletonObject : MonoBehaviour {
 	void Awake()
 	{
 		GameObject me = this.gameObject;
-		// Find returns some object with this name. If that isn't this one, this copy destroys
-		// itself.
-		GameObject other = GameObject.Find(name);
-		if(me.name == other.name && me.GetInstanceID() != other.GetInstanceID()){
-			Destroy(this.gameObject);
+		// Every live copy with this name is looked at: if another one is there, this copy came
+		// later and destroys itself.
+		foreach(SingletonObject other in FindObjectsOfType(typeof(SingletonObject)) as SingletonObject[]){
+			if(me.name == other.name && me.GetInstanceID() != other.gameObject.GetInstanceID()){
+				Destroy(this.gameObject);
+			}
 		}
 	}
 }

@@ -9,6 +9,9 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	private static  AudioSource[] fxSource = new AudioSource[0];
 
+	// Set by pauseAll: a paused source isn't playing, yet its clip must stay for unpauseAll.
+	private static bool paused;
+
 	public AudioClip clickButton;
 	public AudioClip hintButton;
 	public AudioClip missed;
@@ -30,8 +33,8 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reuses the first source that has no clip or has stopped; if all are busy, grows the pool by
-	/// one. Example: three looping sources playing gives a fourth.
+	/// Reuses the first source that has no clip or, unless paused, has stopped; if all are busy,
+	/// grows the pool by one. Example: three looping sources playing gives a fourth.
 	/// </summary>
 	public static AudioSource play(AudioClip clip, float vol=1f,  float pan = 0f, bool loop=false){
 		AudioSource aSource=null;
@@ -43,7 +46,7 @@ public class SoundManager : MonoBehaviour {
 		bool sourceDone = false;
 		foreach (AudioSource aso in fxSource) {
 
-			if(aso.clip==null || !aso.isPlaying){
+			if(aso.clip==null || (!aso.isPlaying && !paused)){
 				sourceDone=true;
 				setSource(aso, clip, vol, pan, loop);
 				aSource = aso;
@@ -93,12 +96,14 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	public static void pauseAll(){
+		paused = true;
 		foreach (AudioSource aso in fxSource) {
 			aso.Pause();
 		}
 	}
 
 	public static void unpauseAll(){
+		paused = false;
 		foreach (AudioSource aso in fxSource) {
 			aso.UnPause();
 		}

@@ -1,5 +1,7 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -20,6 +22,15 @@ public class LevelTests {
 		return icon == null ? null : icon.name.Substring("icon_".Length);
 	}
 
+	// Finds what board slot 1 asks for until the board is empty, ten finds at most.
+	static void findAll () {
+		for (int found = 0; found < 10 && slot(1) != null; found++) {
+			string next = slot(1);
+			Play.tap(next == "ghost" ? (Play.find("ghost1") != null ? "ghost1" : "ghost2") : next);
+			Host.run(1.1f);
+		}
+	}
+
 	[Fact]
 	public void FindingEveryObjectOnTheBoardWinsAndMovesOn () {
 		playLevel("Level2", 6.5f);
@@ -38,16 +49,30 @@ public class LevelTests {
 		Assert.Equal(board.Skip(at), Enumerable.Range(at, 5 - at).Select(slot));
 		Assert.NotNull(slot(5));
 
-		for (int found = 1; found < 8; found++) {
-			string next = slot(1);
-			Play.tap(next == "ghost" ? (Play.find("ghost1") != null ? "ghost1" : "ghost2") : next);
-			Host.run(1.1f);
-		}
+		findAll();
 		Assert.Null(slot(1));
 		Assert.Contains("sound: win (volume 1)", Host.log);
 		Assert.DoesNotContain("scene loaded: Final", Host.log);
 		Host.run(4);
 		Assert.Contains("scene loaded: Final", Host.log);
+	}
+
+	[Fact]
+	public void ALevelWithoutHomeButtonNullObjectOrEffectsStillWinsAndMovesOn () {
+		Play.boot();
+		UnityAction<Scene, LoadSceneMode> strip = (scene, mode) => {
+			foreach (string name in new[] { "Button_home", "nullObject", "hintEffect", "findEffect" }) {
+				Object.Destroy(GameObject.Find(name));
+			}
+		};
+		SceneManager.sceneLoaded += strip;
+		Play.go("Level1");
+		SceneManager.sceneLoaded -= strip;
+		Host.run(9);
+		findAll();
+		Assert.Null(slot(1));
+		Host.run(5);
+		Assert.Contains("scene loaded: Level2", Host.log);
 	}
 
 	[Fact]

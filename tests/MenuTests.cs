@@ -13,6 +13,10 @@ public class MenuTests {
 		Assert.Contains("scene unloaded: start", Host.log);
 		Assert.NotNull(GameObject.Find("Managers"));
 		Assert.NotNull(GameObject.Find("Main Camera"));
+
+		new GameObject("Managers").AddComponent<SingletonObject>();
+		Host.run(0.02f);
+		Assert.Single(Object.FindObjectsOfType(typeof(SingletonObject)));
 	}
 
 	[Fact]
@@ -232,7 +236,7 @@ public class MenuTests {
 		Assert.Contains("found  (helper pool)  with 1 cells and 1 objects", Host.log);
 		Pool.clear();
 		Pool.trace();
-		Assert.Equal(2, Host.log.Count(line => line.StartsWith("found")));
+		Assert.Equal(1, Host.log.Count(line => line.StartsWith("found")));
 		Assert.NotSame(pooled, Pool.create(helper));
 
 		helper.SendMessage("destroyThis");

@@ -51,6 +51,13 @@ public class PartsTests {
 		int lines = Host.log.Count;
 		Assert.Null(SoundManager.I.playCustom("thunder").clip);
 		Assert.Equal(lines, Host.log.Count);
+
+		// A paused sound keeps its source: it goes on after unpauseAll.
+		SoundManager.pauseAll();
+		SoundManager.I.playCustom("missed");
+		SoundManager.unpauseAll();
+		Assert.Equal("find", first.clip.name);
+		Assert.True(first.isPlaying);
 	}
 
 	[Fact]
@@ -68,6 +75,10 @@ public class PartsTests {
 		Pool.flush(a);
 		Pool.flush(b);
 		Assert.Contains("empty cell not found  ->  create new Array with length+1 !", Host.log);
+		// A pool made again, as by a reloaded scene, still hands back what was parked.
+		Object.Destroy(Pool.I.gameObject);
+		Host.run(0.02f);
+		new GameObject("Managers").AddComponent<Pool>();
 		Assert.Same(a, Pool.create(coin, new Vector3(5, 0, 0)));
 		Assert.Equal(5, a.transform.localPosition.x);
 		Assert.Same(b, Pool.create(coin));
