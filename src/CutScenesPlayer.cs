@@ -67,8 +67,7 @@ public class CutScenesPlayer : MonoBehaviour {
 
 			// The clip must exist at this resource path or snd.length throws.
 			AudioClip snd = Resources.Load (storyAudio [currScene]) as AudioClip;
-			float clipLength = snd.length;
-			float realDelay = clipLength;
+			float realDelay = snd.length;
 			if (minDelay > realDelay) {
 				realDelay = minDelay;
 			}

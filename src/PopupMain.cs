@@ -59,7 +59,6 @@ public class PopupMain : MonoBehaviour {
 	}
 	
 	IEnumerator durate(){
-		float t=0;
 		yield return new WaitForSeconds(duration);
 		hide ();
 	}

@@ -21,8 +21,7 @@ public class SendSomeMessage : MonoBehaviour, IPointerDownHandler {
 	/// </summary>
 	public void OnPointerDown(PointerEventData eventData) {
 		if(SendOnClick && !string.IsNullOrEmpty(mess)){
-			GameObject gm = GameObject.Find(obj).gameObject;
-			gm.SendMessage(mess);
+			GameObject.Find(obj).SendMessage(mess);
 		}
 	}
 }
