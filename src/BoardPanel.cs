@@ -61,7 +61,7 @@ public class BoardPanel : MonoBehaviour {
 		btns = new GameObject[num];
 
 		for(int i = 0; i < num; i++){
-			GameObject newBtn = Instantiate(boardBtn) as GameObject;
+			GameObject newBtn = Instantiate(boardBtn);
 			newBtn.transform.SetParent(root.transform);
 			newBtn.transform.localPosition = new Vector3(firstX + step*i, -sHeight*.5f + offset, 0);
 

@@ -21,7 +21,7 @@ public class LevelButton : MonoBehaviour,IPointerDownHandler {
 	/// Progress is read after a 0.1 s delay. Every level up to LEVELS_OPEN then shows the active
 	/// sprite.
 	/// </summary>
-	System.Collections.IEnumerator startStart(){
+	IEnumerator startStart(){
 		yield return new WaitForSeconds(0.1f);
 		// The highest unlocked level also pulses. setPulse must have a receiver on this object, or
 		// SendMessage logs an error.

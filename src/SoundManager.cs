@@ -29,7 +29,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public static AudioSource playLoop(AudioClip clip, float vol=1f,  float pan = 0f, bool loop=true){
-		return (play (clip, vol, pan, loop));
+		return play (clip, vol, pan, loop);
 	}
 	
 	/// <summary>
