@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The levels' jobs, played through the player's scenes: board, finds, misses, hints and cutscenes.
+/// Level play through the player's scenes: board, finds, misses, hints and cutscenes.
 /// </summary>
 public class LevelTests {
 	// Starts a level and waits through its cutscene until the board is filled.

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menus' jobs, played through the player's scenes.
+/// The menus, played through the player's scenes.
 /// </summary>
 public class MenuTests {
 	[Fact]
